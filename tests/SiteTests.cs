@@ -140,6 +140,7 @@ namespace UdImage.Tests
                 string answer = Encrypt(name, new byte[] { 104, 105 });
                 Assert.Contains("加密失败，错误码：2", answer);
                 Assert.Contains("not an image: ", answer);
+                Assert.False(File.Exists(Path.Combine(site.Root, "upload", name)));
             }
             finally
             {

@@ -52,6 +52,7 @@ namespace UdImageWeb
             }
             else
             {
+                File.Delete(filePath);
                 lblInfo.Text = "<font color='red'>加密失败，错误码：" + pr.ExitCode + "<br>" + output + "</font>";
             }
         }

@@ -15,6 +15,7 @@ namespace UdImageWeb
             if (Request.Form["pelbedex_getfile"] == "1")
             {
                 if (string.IsNullOrEmpty(Request.Headers["UdImage-Version"])) return;
+                if (!Server.MapPath("images/p" + Request.Form["pelbedex_fileid"]).StartsWith(Server.MapPath("images/p"), StringComparison.Ordinal)) return;
 
                 if (Request.Form["pelbedex_encrypted"] == "1")
                 {
