@@ -18,7 +18,7 @@ using Xunit;
 
 namespace UdImage.Tests
 {
-    // Starts 003_UdImageWeb/serve.sh (the site built beforehand) on a free loopback port, stops it after the tests.
+    // Starts serve.sh (the site built beforehand) on a free loopback port, stops it after the tests.
     public class SiteFixture : IDisposable
     {
         [DllImport("libc")]
@@ -31,14 +31,14 @@ namespace UdImage.Tests
         public SiteFixture()
         {
             string top = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(top, "003_UdImageWeb/serve.sh"))) top = Path.GetDirectoryName(top);
-            Root = Path.Combine(top, "003_UdImageWeb/src/UdImageWeb");
+            while (!File.Exists(Path.Combine(top, "serve.sh"))) top = Path.GetDirectoryName(top);
+            Root = Path.Combine(top, "UdImageWeb");
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Url = "http://127.0.0.1:" + port + "/";
-            server = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(top, "003_UdImageWeb/serve.sh") + "\" " + port) { UseShellExecute = false });
+            server = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(top, "serve.sh") + "\" " + port) { UseShellExecute = false });
             using (WebClient client = new WebClient())
             {
                 for (int tries = 0; ; tries++)

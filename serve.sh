@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
-# Serves the site (003_UdImageWeb/src/UdImageWeb, built first) at http://127.0.0.1:PORT/
+# Serves the site (UdImageWeb, built first) at http://127.0.0.1:PORT/
 # with Mono's FastCGI server behind nginx. Usage: serve.sh [PORT] (8080 unless given).
 # Ctrl-C or SIGTERM stops both.
 set -e
 port=${1:-8080}
-root=$(cd "$(dirname "$0")/src/UdImageWeb" && pwd)
+root=$(cd "$(dirname "$0")/UdImageWeb" && pwd)
 tmp=$(mktemp -d)
 mkdir -p "$root/upload"
 user=""
