@@ -22,56 +22,47 @@ public class AxUdImageEventMulticaster : UdImageLib._IUdImageEvents
 
     public virtual void OnClick(int x, int y)
     {
-        _IUdImageEvents_OnClickEvent e = new _IUdImageEvents_OnClickEvent(x, y);
-        parent.RaiseOnOnClick(parent, e);
+        parent.RaiseOnOnClick(parent, new _IUdImageEvents_OnClickEvent(x, y));
     }
 
     public virtual void OnDblClick(int x, int y)
     {
-        _IUdImageEvents_OnDblClickEvent e = new _IUdImageEvents_OnDblClickEvent(x, y);
-        parent.RaiseOnOnDblClick(parent, e);
+        parent.RaiseOnOnDblClick(parent, new _IUdImageEvents_OnDblClickEvent(x, y));
     }
 
     public virtual void OnReady(int imageWidth, int imageHeight, int imageBpp, int imageSize)
     {
-        _IUdImageEvents_OnReadyEvent e = new _IUdImageEvents_OnReadyEvent(imageWidth, imageHeight, imageBpp, imageSize);
-        parent.RaiseOnOnReady(parent, e);
+        parent.RaiseOnOnReady(parent, new _IUdImageEvents_OnReadyEvent(imageWidth, imageHeight, imageBpp, imageSize));
     }
 
     public virtual void OnError(int errorCode)
     {
-        _IUdImageEvents_OnErrorEvent e = new _IUdImageEvents_OnErrorEvent(errorCode);
-        parent.RaiseOnOnError(parent, e);
+        parent.RaiseOnOnError(parent, new _IUdImageEvents_OnErrorEvent(errorCode));
     }
 
     public virtual void OnDownload(int totalSize, int downSize)
     {
-        _IUdImageEvents_OnDownloadEvent e = new _IUdImageEvents_OnDownloadEvent(totalSize, downSize);
-        parent.RaiseOnOnDownload(parent, e);
+        parent.RaiseOnOnDownload(parent, new _IUdImageEvents_OnDownloadEvent(totalSize, downSize));
     }
 
     public virtual void OnZoom(int zoom)
     {
-        _IUdImageEvents_OnZoomEvent e = new _IUdImageEvents_OnZoomEvent(zoom);
-        parent.RaiseOnOnZoom(parent, e);
+        parent.RaiseOnOnZoom(parent, new _IUdImageEvents_OnZoomEvent(zoom));
     }
 
     public virtual void OnRotate(int rotation)
     {
-        _IUdImageEvents_OnRotateEvent e = new _IUdImageEvents_OnRotateEvent(rotation);
-        parent.RaiseOnOnRotate(parent, e);
+        parent.RaiseOnOnRotate(parent, new _IUdImageEvents_OnRotateEvent(rotation));
     }
 
     public virtual void OnFullScreen()
     {
-        EventArgs e = new EventArgs();
-        parent.RaiseOnOnFullScreen(parent, e);
+        parent.RaiseOnOnFullScreen(parent, new EventArgs());
     }
 
     public virtual void OnExitFullScreen()
     {
-        EventArgs e = new EventArgs();
-        parent.RaiseOnOnExitFullScreen(parent, e);
+        parent.RaiseOnOnExitFullScreen(parent, new EventArgs());
     }
 }
 
@@ -397,8 +388,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetErrorCode", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        int returnValue = this.ocx.GetErrorCode();
-        return returnValue;
+        return this.ocx.GetErrorCode();
     }
     
     public virtual void ToggleFullScreen()
@@ -416,8 +406,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetImageWidth", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        int returnValue = this.ocx.GetImageWidth();
-        return returnValue;
+        return this.ocx.GetImageWidth();
     }
     
     public virtual int GetImageHeight()
@@ -426,8 +415,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetImageHeight", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        int returnValue = this.ocx.GetImageHeight();
-        return returnValue;
+        return this.ocx.GetImageHeight();
     }
     
     public virtual int GetImageBPP()
@@ -436,8 +424,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetImageBPP", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        int returnValue = this.ocx.GetImageBPP();
-        return returnValue;
+        return this.ocx.GetImageBPP();
     }
 
     public virtual int GetImageSize()
@@ -446,8 +433,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetImageSize", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        int returnValue = this.ocx.GetImageSize();
-        return returnValue;
+        return this.ocx.GetImageSize();
     }
     
     public virtual string GetVersion()
@@ -456,8 +442,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("GetVersion", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        string returnValue = this.ocx.GetVersion();
-        return returnValue;
+        return this.ocx.GetVersion();
     }
     
     public virtual void EncryptExecute(string encCmd)
@@ -520,12 +505,7 @@ public class AxUdImage : AxHost
         {
             throw new AxHost.InvalidActiveXStateException("LoadFromWeb", AxHost.ActiveXInvokeKind.MethodInvoke);
         }
-        object[] paramsArray = new object[] {
-                url,
-                System.Reflection.Missing.Value};
-        Type type = typeof(UdImageLib.IUdImageCtl);
-        System.Reflection.MethodInfo methodInfo = type.GetMethod("LoadFromWeb");
-        methodInfo.Invoke(ocx, paramsArray);
+        typeof(UdImageLib.IUdImageCtl).GetMethod("LoadFromWeb").Invoke(ocx, new object[] { url, System.Reflection.Missing.Value });
     }
     
     public virtual void LoadFromWeb(string url, object method)
