@@ -44,15 +44,14 @@ namespace UdImageWeb
             pr.Start();
             pr.WaitForExit();
             string output = pr.StandardOutput.ReadToEnd();
+            File.Delete(filePath);
             if (pr.ExitCode == 0)
             {
-                File.Delete(filePath);
                 lblInfo.Text = "加密成功，<a href='UdImage.aspx?ext=" + Path.GetExtension(name).TrimStart('.') +
                                "&file=" + Server.UrlEncode(Path.GetFileNameWithoutExtension(name)) + "'>点这里查看加密文件</a>";
             }
             else
             {
-                File.Delete(filePath);
                 lblInfo.Text = "<font color='red'>加密失败，错误码：" + pr.ExitCode + "<br>" + output + "</font>";
             }
         }
